@@ -7,7 +7,6 @@ using Volo.Abp.Application.Dtos;
 using Volo.Abp.Domain.Repositories;
 
 using Volo.Abp.Application.Services;
-using Volo.Abp.Collections;
 
 
 namespace Zalvotia.Ics.ComponentManagement.Componens

@@ -1,0 +1,14 @@
+using Volo.Abp.Application.Dtos;
+
+namespace Zalvotia.Ics.ComponentManagement.Componens.Dtos;
+
+public record ComponentInfoDto(Guid Id, string Name, Guid? PedestalId)
+{
+    public string PedestalName { get; set; }
+    public string YardName { get; set; }
+    public string StorageName { get; set; }
+}
+
+public record ComponentInfoPagedAndSortedResultRequestDto(string Filter) : PagedAndSortedResultRequestDto;
+
+public record CreateUpdateComponentInfoDto(string Name, Guid? PedestalId);

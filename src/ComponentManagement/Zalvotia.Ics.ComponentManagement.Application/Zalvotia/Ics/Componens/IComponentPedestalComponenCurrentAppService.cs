@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.ComponentManagement.Componens;
+
+public interface IComponentPedestalComponenCurrentAppService;

@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.ComponentManagement.Componens.Semantic;
+
+public record ComponentPedestalComponenCurrentKey(Guid PedestalId);

@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.ComponentManagement.Localization;
+
+public class ComponentManagementResource;

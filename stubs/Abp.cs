@@ -35,7 +35,7 @@ namespace Microsoft.Extensions.DependencyInjection
 {
     public static class AbpServiceCollectionExtensions
     {
-        public static void AddApplication<TModule>(this IServiceCollection services) where TModule : AbpModule
+        public static void AddApplication<TModule>(this IServiceCollection services)
         {
             var modules = new List<Type>();
             void Visit(Type module)
@@ -116,7 +116,7 @@ namespace Volo.Abp.Domain.Repositories
         }
         public async Task InsertAsync(TEntity entity)
         {
-            if (entity is Entities.Entity<Guid> guidEntity && guidEntity.Id == Guid.Empty) guidEntity.Id = Guid.NewGuid();
+            if (entity is Entities.Entity<Guid> guidEntity && guidEntity.Id == default) guidEntity.Id = Guid.NewGuid();
             await PublishAsync(new EntityChangedEventData<TEntity>(entity));
             lock (Store) Store.Add(entity);
         }

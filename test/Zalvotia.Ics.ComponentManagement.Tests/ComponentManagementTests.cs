@@ -26,7 +26,8 @@ public class ComponentManagementTests
         var found = await Call(Components + "GetList?Filter=P" + _a);
         Assert.True(found.Contains(placed) && !found.Contains(loose));
         await Call(Components + "Delete?id=" + placed);
-        Assert.DoesNotContain(placed, await Call(Components + "GetList"));
+        var all = await Call(Components + "GetList?Filter=");
+        Assert.True(all.Contains(loose) && !all.Contains(placed));
     }
 
     [Fact]

@@ -1,4 +1,4 @@
-// Stand-ins for the ABP Framework (Volo.Abp.*) and the PrefabricationYard module.
+// Stand-ins for the ABP Framework and the PrefabricationYard module.
 using System.Linq.Expressions;
 using System.Reflection;
 using AutoMapper;
@@ -53,7 +53,6 @@ namespace Microsoft.Extensions.DependencyInjection
                         services.AddTransient(service, type);
         }
 
-        // AddMaps builds the mapper.
         public static void AddAutoMapperObjectMapper<TContext>(this IServiceCollection services) { }
     }
 }
@@ -76,6 +75,8 @@ namespace Volo.Abp.AutoMapper
 
 namespace Volo.Abp.Domain.Entities
 {
+    public interface IEntity;
+
     public abstract class Entity<TKey>
     {
         public TKey Id { get; set; }
@@ -142,7 +143,7 @@ namespace Volo.Abp.Application
 
 namespace Volo.Abp.Application.Dtos
 {
-    public record PagedAndSortedResultRequestDto;
+    public class PagedAndSortedResultRequestDto;
 
     public record PagedResultDto<T>(long TotalCount, IReadOnlyList<T> Items);
 }

@@ -1,4 +1,4 @@
-// Stand-in for ABP application services, which MVC serves as controllers.
+// Stand-in for ABP application services.
 using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Volo.Abp.Application.Dtos;

@@ -1,6 +1,8 @@
+using Volo.Abp.Domain.Entities;
+
 namespace Zalvotia.Ics.ComponentManagement.Componens;
 
-public class ComponentPedestalComponenCurrent
+public class ComponentPedestalComponenCurrent : IEntity
 {
     public Guid PedestalId { get; set; }
     public Guid ComponentId { get; set; }

@@ -9,6 +9,9 @@ public record ComponentInfoDto(Guid Id, string Name, Guid? PedestalId)
     public string StorageName { get; set; }
 }
 
-public record ComponentInfoPagedAndSortedResultRequestDto(string Filter) : PagedAndSortedResultRequestDto;
+public class ComponentInfoPagedAndSortedResultRequestDto : PagedAndSortedResultRequestDto
+{
+    public string Filter { get; set; }
+}
 
 public record CreateUpdateComponentInfoDto(string Name, Guid? PedestalId);

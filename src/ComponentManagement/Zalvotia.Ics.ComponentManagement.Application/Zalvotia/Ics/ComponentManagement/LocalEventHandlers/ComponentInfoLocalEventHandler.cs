@@ -30,7 +30,7 @@ namespace Zalvotia.Ics.ComponentManagement.LocalEventHandlers
             var component = eventData.Entity;
             var pedestal = eventData is EntityDeletedEventData<ComponentInfo> || component.PedestalId == null
                 ? null : await _pedestalRepository.GetAsync(component.PedestalId.Value);
-            await _pedestalComponentCurrentRepository.DeleteAsync(x => x.ComponentId == component.Id || x.PedestalId == pedestal?.Id);
+            await _pedestalComponentCurrentRepository.DeleteAsync(x => x.ComponentId == component.Id || pedestal != null && x.PedestalId == pedestal.Id);
             if (pedestal == null) return;
             await _pedestalComponentCurrentRepository.InsertAsync(new ComponentPedestalComponenCurrent { PedestalId = pedestal.Id, ComponentId = component.Id });
             _logger.LogInformation("Component {Component} is current on pedestal {Pedestal}", component.Name, pedestal.Name);
